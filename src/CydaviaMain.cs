@@ -30,6 +30,8 @@ namespace VALSATEC
         /// </summary>
         private int call_num_display = 0;   //拨打的号码显示标识
         private bool registered = false;
+        private bool exiting = false;  //托盘菜单退出
+        private bool loaded = false;  //Mono 每次重建窗口句柄都会再次触发 Load
         Contacts contacts = new Contacts();
         private NotifyIcon notifyIcon1 = new NotifyIcon();  //状态栏图标
         private ContextMenu contextMenu = new ContextMenu();
@@ -95,8 +97,11 @@ namespace VALSATEC
             textBoxRegState.Text = "注册中...";
 
             //回调事件监听绑定
+            CallManager.CallStateRefresh -= CallManager_CallStateRefresh;
             CallManager.CallStateRefresh += CallManager_CallStateRefresh; ;
+            CallManager.IncomingCallNotification -= CallManager_IncomingCallNotification;
             CallManager.IncomingCallNotification += CallManager_IncomingCallNotification; ;
+            pjsipRegistrar.Instance.AccountStateChanged -= Instance_AccountStateChanged;
             pjsipRegistrar.Instance.AccountStateChanged += Instance_AccountStateChanged;
 
             // The stack proxy and configuration are handed to the manager, stack and registrar
@@ -274,16 +279,15 @@ namespace VALSATEC
             // handlers swallow the resulting exception.
             incall = CallManager.getCall(sessionId);
             string fname = contacts.lookup(number);
-            // The number box and the call log are updated only when the contacts lookup returns a
-            // non-empty name.
+            // A contact's name decorates the number; the number box and the call log take every call.
             if (fname != "")
             {
                 number = fname + " (" + number + ")";
-                txt_call_phone.Text = number;
-
-                //更新通话记录
-                CallLog.UpdateSqlite(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),number,"呼入");
             }
+            txt_call_phone.Text = number;
+
+            //更新通话记录
+            CallLog.UpdateSqlite(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),number,"呼入");
             textBoxCallState.Text = incall.StateId.ToString();
             //来电-自动接听
             if (checkBox_autoanser.Checked)
@@ -380,6 +384,8 @@ namespace VALSATEC
         private void notifyIcon1_Close_Click(object sender, EventArgs e)
         {
             DeinitializeSip();
+            exiting = true;
+            notifyIcon1.Dispose();
             Close();
             Application.Exit();
         }
@@ -403,15 +409,17 @@ namespace VALSATEC
         }
 
         /// <summary>
-        /// Every close request is cancelled, so the title-bar close button only hides the window to
-        /// the tray; the process ends only through the tray menu's exit item, which calls
-        /// Application.Exit.
+        /// Every close request but the tray menu's exit item is cancelled, so the title-bar close
+        /// button only hides the window to the tray; the process ends only through that exit item.
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
+            if (exiting)
+            {
+                return;
+            }
             if (ShowInTaskbar)
             {
-                this.Hide();
                 ShowInTaskbar = false;
                 this.Visible = false;
             }
@@ -433,6 +441,11 @@ namespace VALSATEC
 
         private void Form1_Load(object sender, EventArgs e)
         {
+            if (loaded)
+            {
+                return;
+            }
+            loaded = true;
             txt_call_phone.Focus();
 
             //初始化配置文件
