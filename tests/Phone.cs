@@ -104,6 +104,18 @@ namespace Tests
             return sipp.ExitCode;
         }
 
+        /// <summary>Stores a contact as the README's sqlite3 command does.</summary>
+        public static void AddContact(string number, string name)
+        {
+            using (SqliteConnection conn = CallLog.OpenDb())
+            using (var cmd = new SqliteCommand("INSERT OR REPLACE INTO contacts VALUES (@n, @name)", conn))
+            {
+                cmd.Parameters.AddWithValue("@n", number);
+                cmd.Parameters.AddWithValue("@name", name);
+                cmd.ExecuteNonQuery();
+            }
+        }
+
         /// <summary>How many rows of the call log have this number and direction.</summary>
         public static long Logged(string number, string direction)
         {

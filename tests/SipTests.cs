@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.Windows.Forms;
-using Mono.Data.Sqlite;
 using VALSATEC;
 using Xunit;
 using static Tests.Phone;
@@ -43,9 +42,7 @@ namespace Tests
         [Fact]
         public void IncomingCallFromContactIsNamedAnsweredAndLoggedOnce()
         {
-            using (SqliteConnection conn = CallLog.OpenDb())
-            using (var cmd = new SqliteCommand("INSERT OR REPLACE INTO contacts VALUES ('13800001111', '张三')", conn))
-                cmd.ExecuteNonQuery();
+            AddContact("13800001111", "张三");
             CydaviaMain main = Registered();
             try
             {

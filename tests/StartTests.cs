@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Mono.Data.Sqlite;
 using VALSATEC;
 using Xunit;
 using static Tests.Phone;
@@ -75,9 +74,7 @@ namespace Tests
         [Fact]
         public void ContactLookupNamesStoredNumberOnly()
         {
-            using (SqliteConnection conn = CallLog.OpenDb())
-            using (var cmd = new SqliteCommand("INSERT OR REPLACE INTO contacts VALUES ('13800000001', '李四')", conn))
-                cmd.ExecuteNonQuery();
+            AddContact("13800000001", "李四");
             Assert.Equal("李四", new Contacts().lookup("13800000001"));
             Assert.Equal("", new Contacts().lookup("13800000009"));
         }
