@@ -49,11 +49,7 @@ namespace Sipek.Common.CallControl
         /// <summary>The call with that session id; an ended or unknown one reads NULL.</summary>
         public IStateMachine getCall(int sessionId)
         {
-            lock (calls)
-            {
-                CCall call;
-                return calls.TryGetValue(sessionId, out call) ? call : new CCall { Session = sessionId };
-            }
+            return Find(sessionId) ?? new CCall { Session = sessionId };
         }
 
         public IStateMachine createOutboundCall(string number)
@@ -89,11 +85,7 @@ namespace Sipek.Common.CallControl
             else if (call.Incoming)
                 StackProxy.Send(call.Invite.Reply(486, "Busy Here", Tag(call.Local)), call.Invite.Source);
             else
-            {
-                SipMessage cancel = StackProxy.NewRequest("CANCEL", call.Invite.StartLine.Split(' ')[1], call.Local, call.Remote, call.Invite["Call-ID"], call.CSeq);
-                cancel["Via"] = call.Invite["Via"];
-                StackProxy.Send(cancel, StackProxy.Server);
-            }
+                SendInInviteTransaction(call, "CANCEL", call.Remote);
             SetState(call, EStateId.NULL);
         }
 
@@ -140,9 +132,7 @@ namespace Sipek.Common.CallControl
                 return;
             if (r.Status >= 300)
             {
-                SipMessage ack = StackProxy.NewRequest("ACK", call.Invite.StartLine.Split(' ')[1], call.Local, r["To"], r["Call-ID"], call.CSeq);
-                ack["Via"] = call.Invite["Via"];
-                StackProxy.Send(ack, StackProxy.Server);
+                SendInInviteTransaction(call, "ACK", r["To"]);
                 SetState(call, EStateId.NULL);
             }
             else if (r.Status >= 200)
@@ -189,6 +179,14 @@ namespace Sipek.Common.CallControl
         private SipMessage InDialog(CCall call, string method, int cseq)
         {
             return StackProxy.NewRequest(method, call.Peer, call.Local, call.Remote, call.Invite["Call-ID"], cseq);
+        }
+
+        /// <summary>CANCEL, or the ACK of a failure: requests of our INVITE's own transaction, so its URI, Via and CSeq number.</summary>
+        private void SendInInviteTransaction(CCall call, string method, string to)
+        {
+            SipMessage m = StackProxy.NewRequest(method, call.Invite.StartLine.Split(' ')[1], call.Local, to, call.Invite["Call-ID"], call.CSeq);
+            m["Via"] = call.Invite["Via"];
+            StackProxy.Send(m, StackProxy.Server);
         }
 
         private static string Tag(string nameAddr)
