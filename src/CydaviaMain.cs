@@ -62,7 +62,7 @@ namespace VALSATEC
             notifyIcon1.Icon = this.Icon;
             notifyIcon1.Text = "蚂蚁SIP软电话";
             notifyIcon1.Visible = true;
-            // Wired to MouseClick, so a single click toggles the window rather than a double
+            // Wired to MouseClick, so a single left click toggles the window rather than a double
             // click.
             notifyIcon1.MouseClick += NotifyIconDoubleClick;
             //menu
@@ -248,6 +248,10 @@ namespace VALSATEC
                 {
                     CallManager.Config.DNDFlag = false;
                 }
+                if (sessionId == outcall_session)
+                {
+                    outcall_session = -1;
+                }
             }
 
             if (cstate == "INCOMING")
@@ -347,6 +351,12 @@ namespace VALSATEC
         /// <param name="e"></param>
         private void NotifyIconDoubleClick(Object sender, EventArgs e)
         {
+            // A right click only opens the tray menu.
+            MouseEventArgs mouse = e as MouseEventArgs;
+            if (mouse != null && mouse.Button != MouseButtons.Left)
+            {
+                return;
+            }
             // ShowInTaskbar doubles as the flag for whether the window is showing.
             if (ShowInTaskbar)
             {
@@ -406,6 +416,7 @@ namespace VALSATEC
             // nothing when that directory already exists.
             p1.StartInfo.FileName = Path1 + "/tools/AudioTool.exe";
             p1.Start();
+            p1.Dispose();
         }
 
         /// <summary>
@@ -512,9 +523,9 @@ namespace VALSATEC
 
                 CallLog.UpdateSqlite(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), txt_call_phone.Text.Trim(),"呼出");
             }
-            catch
+            catch (Exception ex)
             {
-
+                textBoxCallState.Text = ex.Message;
             }
         }
 
@@ -528,8 +539,8 @@ namespace VALSATEC
 
             try
             {
-                // A non-negative value means the last call placed was outbound. Every answer path
-                // resets it to -1, so the incoming session is released instead.
+                // A non-negative value means an outbound call is still up. Its end and every answer
+                // path reset it to -1, so the incoming session is released instead.
                 if (outcall_session >= 0)  //话机/呼出-退出的
                 {
                     call_num_display = 1;
@@ -579,7 +590,7 @@ namespace VALSATEC
         {
             try
             {
-                if (checkBox_Mute.Checked == false) //静音
+                if (checkBox_Mute.Checked) //静音
                 {
                     SoundPlayer sound = new SoundPlayer(AppDomain.CurrentDomain.BaseDirectory + "\\sounds\\key.wav");
                     sound.Play();
@@ -786,12 +797,12 @@ namespace VALSATEC
 
         /// <summary>
         /// Fires on every change to the status text. When it reads idle, the busy flag is cleared
-        /// and du.wav plays, even when the change came from OnStateUpdate.
+        /// unless 示忙 is checked, and du.wav plays, even when the change came from OnStateUpdate.
         /// </summary>
         private void textBoxCallState_TextChanged(object sender, EventArgs e)
         {
             if(textBoxCallState.Text.Trim()=="空闲"){
-                CallManager.Config.DNDFlag = false;
+                CallManager.Config.DNDFlag = checkBox_setbusy.Checked;
                 try
                 {
                     SoundPlayer sound = new SoundPlayer(AppDomain.CurrentDomain.BaseDirectory + "\\sounds\\du.wav");

@@ -96,6 +96,16 @@ namespace Tests
             });
         }
 
+        /// <summary>Calls the far end (sipp on 5070) from the number box, and hangs up once it answers.</summary>
+        public static void CallAndHangUp(CydaviaMain main)
+        {
+            Find<Control>(main, "txt_call_phone").Text = "5070";
+            Click(main, "but_outbound");
+            WaitFor(() => Text(main, "textBoxCallState") == "通话中...", main);
+            Click(main, "btn_hangup");
+            WaitFor(() => Text(main, "textBoxCallState") == "空闲", main);
+        }
+
         /// <summary>Waits for sipp to end, pumping the window meanwhile; its exit code.</summary>
         public static int Ended(Process sipp, CydaviaMain main)
         {

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Reflection;
 using System.Windows.Forms;
 using VALSATEC;
 using Xunit;
@@ -46,6 +47,9 @@ namespace Tests
             CydaviaMain main = Registered();
             try
             {
+                // Restarting SIP, as saving the settings does, must not deliver each call twice.
+                typeof(CydaviaMain).GetMethod("RestartSip", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+                WaitFor(() => Text(main, "textBoxRegState") == "200 - 注册成功", main);
                 long before = Logged("张三 (13800001111)", "呼入");
                 Process sipp = Call("13800001111");
                 WaitFor(() => Text(main, "textBoxCallState") == "来电...", main);
@@ -65,6 +69,8 @@ namespace Tests
             CydaviaMain main = Registered();
             try
             {
+                // After an outbound call, 挂机 must turn away the ringing caller, not the ended call.
+                CallAndHangUp(main);
                 long before = Logged("13900002222", "呼入");
                 Process sipp = Call("13900002222");
                 WaitFor(() => Text(main, "textBoxCallState") == "来电...", main);
@@ -84,11 +90,28 @@ namespace Tests
             try
             {
                 Find<CheckBox>(main, "checkBox_setbusy").Checked = true;
+                // The end of a call brings 空闲, which must leave 示忙 in force.
+                CallAndHangUp(main);
+                long before = Logged("13900003333", "呼入");
                 Process sipp = Call("13900003333");
                 Assert.Equal(97, Ended(sipp, main));
                 Application.DoEvents();
                 Assert.NotEqual("来电...", Text(main, "textBoxCallState"));
-                Assert.Equal(0, Logged("13900003333", "呼入"));
+                Assert.Equal(before, Logged("13900003333", "呼入"));
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void TrayExitUnregistersAndClosesWindow()
+        {
+            CydaviaMain main = Registered();
+            try
+            {
+                Control regState = Find<Control>(main, "textBoxRegState");
+                ((ContextMenu)typeof(CydaviaMain).GetField("contextMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).MenuItems[3].PerformClick();
+                Assert.Equal("断开注册", regState.Text);
+                Assert.True(main.IsDisposed);
             }
             finally { Close(main); }
         }
