@@ -98,9 +98,9 @@ namespace VALSATEC
 
             //回调事件监听绑定
             CallManager.CallStateRefresh -= CallManager_CallStateRefresh;
-            CallManager.CallStateRefresh += CallManager_CallStateRefresh; ;
+            CallManager.CallStateRefresh += CallManager_CallStateRefresh;
             CallManager.IncomingCallNotification -= CallManager_IncomingCallNotification;
-            CallManager.IncomingCallNotification += CallManager_IncomingCallNotification; ;
+            CallManager.IncomingCallNotification += CallManager_IncomingCallNotification;
             pjsipRegistrar.Instance.AccountStateChanged -= Instance_AccountStateChanged;
             pjsipRegistrar.Instance.AccountStateChanged += Instance_AccountStateChanged;
 
@@ -365,7 +365,6 @@ namespace VALSATEC
             }
             else
             {
-                Accounts Config = Accounts.Default;
                 ShowInTaskbar = true;
                 this.Visible = true;
                 this.BringToFront();
@@ -379,8 +378,7 @@ namespace VALSATEC
         /// </summary>
         private void buttonSave_Click(object sender, EventArgs e)
         {
-            Accounts Config = Accounts.Default;
-            Config.Save();
+            Accounts.Default.Save();
 
             //重启
             RestartSip();
@@ -388,7 +386,6 @@ namespace VALSATEC
 
         private void linkLabelCancel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Accounts Config = Accounts.Default;
         }
 
         private void notifyIcon1_Close_Click(object sender, EventArgs e)
@@ -576,7 +573,7 @@ namespace VALSATEC
                     }
 
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
 
                 }
@@ -597,7 +594,7 @@ namespace VALSATEC
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
@@ -808,7 +805,7 @@ namespace VALSATEC
                     SoundPlayer sound = new SoundPlayer(AppDomain.CurrentDomain.BaseDirectory + "\\sounds\\du.wav");
                     sound.Play();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
 
                 }
