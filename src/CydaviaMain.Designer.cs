@@ -30,7 +30,7 @@ namespace VALSATEC
             this.panel3 = new System.Windows.Forms.Panel();
             this.txt_call_phone = new System.Windows.Forms.TextBox();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.checkBox_Mute = new System.Windows.Forms.CheckBox();
+            this.checkBox_sound = new System.Windows.Forms.CheckBox();
             this.checkBox_record = new System.Windows.Forms.CheckBox();
             this.checkBox_setbusy = new System.Windows.Forms.CheckBox();
             this.checkBox_autoanser = new System.Windows.Forms.CheckBox();
@@ -157,7 +157,7 @@ namespace VALSATEC
             // panel4
             // 
             this.panel4.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panel4.Controls.Add(this.checkBox_Mute);
+            this.panel4.Controls.Add(this.checkBox_sound);
             this.panel4.Controls.Add(this.checkBox_record);
             this.panel4.Controls.Add(this.checkBox_setbusy);
             this.panel4.Controls.Add(this.checkBox_autoanser);
@@ -168,16 +168,16 @@ namespace VALSATEC
             this.panel4.Size = new System.Drawing.Size(541, 58);
             this.panel4.TabIndex = 20;
             // 
-            // checkBox_Mute
+            // checkBox_sound
             // 
-            this.checkBox_Mute.AutoSize = true;
-            this.checkBox_Mute.Location = new System.Drawing.Point(289, 3);
-            this.checkBox_Mute.Name = "checkBox_Mute";
-            this.checkBox_Mute.Size = new System.Drawing.Size(118, 35);
-            this.checkBox_Mute.TabIndex = 23;
-            this.checkBox_Mute.Text = "提示音";
-            this.checkBox_Mute.UseVisualStyleBackColor = true;
-            this.checkBox_Mute.CheckedChanged += new System.EventHandler(this.checkBox_Mute_CheckedChanged);
+            this.checkBox_sound.AutoSize = true;
+            this.checkBox_sound.Location = new System.Drawing.Point(289, 3);
+            this.checkBox_sound.Name = "checkBox_sound";
+            this.checkBox_sound.Size = new System.Drawing.Size(118, 35);
+            this.checkBox_sound.TabIndex = 23;
+            this.checkBox_sound.Text = "提示音";
+            this.checkBox_sound.UseVisualStyleBackColor = true;
+            this.checkBox_sound.CheckedChanged += new System.EventHandler(this.checkBox_sound_CheckedChanged);
             // 
             // checkBox_record
             // 
@@ -417,7 +417,7 @@ namespace VALSATEC
         private System.Windows.Forms.Button but_key_well_number;
         private System.Windows.Forms.Button but_key_0;
         private System.Windows.Forms.Button but_key_asterisk;
-        private System.Windows.Forms.CheckBox checkBox_Mute;
+        private System.Windows.Forms.CheckBox checkBox_sound;
         private System.Windows.Forms.TextBox txt_call_phone;
     }
 }

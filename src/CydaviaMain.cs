@@ -302,7 +302,7 @@ namespace VALSATEC
                 notifyIcon1.ShowBalloonTip(5);
                 if (incall.Incoming)
                 {
-                    if (checkBox_Mute.Checked)
+                    if (checkBox_sound.Checked)
                     {
                         but_dtmf_sound();
                     }
@@ -469,7 +469,7 @@ namespace VALSATEC
             //下次启动该程序-设定好的记忆
 
             checkBox_autoanser.Checked = Config.AntAutoAnwser;
-            checkBox_Mute.Checked = Config.AntSetMute;
+            checkBox_sound.Checked = Config.AntSetMute;
             checkBox_record.Checked = Config.AntSetRecord;
             Config.Save();
             RestartSip();
@@ -564,9 +564,8 @@ namespace VALSATEC
             {
                 try
                 {
-                    // The ringtone and beep play only when this box is checked; its label reads as
-                    // "prompt tone", not as mute.
-                    if (checkBox_Mute.Checked) //静音
+                    // The ringtone, key tone and beep play only when 提示音 is checked.
+                    if (checkBox_sound.Checked) //提示音
                     {
                         SoundPlayer sound = new SoundPlayer(AppDomain.CurrentDomain.BaseDirectory + "\\sounds\\ringtone.wav");
                         sound.Play();
@@ -587,7 +586,7 @@ namespace VALSATEC
         {
             try
             {
-                if (checkBox_Mute.Checked) //静音
+                if (checkBox_sound.Checked) //提示音
                 {
                     SoundPlayer sound = new SoundPlayer(AppDomain.CurrentDomain.BaseDirectory + "\\sounds\\key.wav");
                     sound.Play();
@@ -604,7 +603,7 @@ namespace VALSATEC
         {
             try
             {
-                if (checkBox_Mute.Checked) //静音
+                if (checkBox_sound.Checked) //提示音
                 {
                     SoundPlayer sound = new SoundPlayer(AppDomain.CurrentDomain.BaseDirectory + "\\sounds\\beep.wav");
                     sound.Play();
@@ -784,10 +783,10 @@ namespace VALSATEC
             Config.Save();
         }
 
-        private void checkBox_Mute_CheckedChanged(object sender, EventArgs e)
+        private void checkBox_sound_CheckedChanged(object sender, EventArgs e)
         {
             Accounts Config = Accounts.Default;
-            Config.AntSetMute = checkBox_Mute.Checked;
+            Config.AntSetMute = checkBox_sound.Checked;
             Config.Save();
         }
         #endregion

@@ -41,7 +41,7 @@ namespace Tests
             {
                 CydaviaMain main = Login("", "1002", "pass1002");
                 Find<CheckBox>(main, "checkBox_autoanser").Checked = on;
-                Find<CheckBox>(main, "checkBox_Mute").Checked = !on;
+                Find<CheckBox>(main, "checkBox_sound").Checked = !on;
                 Find<CheckBox>(main, "checkBox_record").Checked = on;
                 Close(main);
 
@@ -49,7 +49,7 @@ namespace Tests
                 try
                 {
                     Assert.Equal(on, Find<CheckBox>(main, "checkBox_autoanser").Checked);
-                    Assert.Equal(!on, Find<CheckBox>(main, "checkBox_Mute").Checked);
+                    Assert.Equal(!on, Find<CheckBox>(main, "checkBox_sound").Checked);
                     Assert.Equal(on, Find<CheckBox>(main, "checkBox_record").Checked);
                 }
                 finally { Close(main); }
