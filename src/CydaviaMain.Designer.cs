@@ -23,7 +23,7 @@ namespace VALSATEC
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.textBoxCallState = new System.Windows.Forms.TextBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btn_answer = new System.Windows.Forms.Button();
             this.but_outbound = new System.Windows.Forms.Button();
             this.btn_hangup = new System.Windows.Forms.Button();
             this.time_ring = new System.Windows.Forms.Timer(this.components);
@@ -93,17 +93,17 @@ namespace VALSATEC
             this.textBoxCallState.TabIndex = 6;
             this.textBoxCallState.TextChanged += new System.EventHandler(this.textBoxCallState_TextChanged);
             // 
-            // button1
+            // btn_answer
             // 
-            this.button1.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.button1.ForeColor = System.Drawing.Color.LimeGreen;
-            this.button1.Location = new System.Drawing.Point(33, 476);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(112, 96);
-            this.button1.TabIndex = 14;
-            this.button1.Text = "接 听";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btn_answer.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btn_answer.ForeColor = System.Drawing.Color.LimeGreen;
+            this.btn_answer.Location = new System.Drawing.Point(33, 476);
+            this.btn_answer.Name = "btn_answer";
+            this.btn_answer.Size = new System.Drawing.Size(112, 96);
+            this.btn_answer.TabIndex = 14;
+            this.btn_answer.Text = "接 听";
+            this.btn_answer.UseVisualStyleBackColor = true;
+            this.btn_answer.Click += new System.EventHandler(this.btn_answer_Click);
             // 
             // but_outbound
             // 
@@ -220,7 +220,7 @@ namespace VALSATEC
             this.panel5.Controls.Add(this.but_key_asterisk);
             this.panel5.Controls.Add(this.btn_hangup);
             this.panel5.Controls.Add(this.but_key_9);
-            this.panel5.Controls.Add(this.button1);
+            this.panel5.Controls.Add(this.btn_answer);
             this.panel5.Controls.Add(this.but_outbound);
             this.panel5.Controls.Add(this.but_key_8);
             this.panel5.Controls.Add(this.but_key_7);
@@ -395,7 +395,7 @@ namespace VALSATEC
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox textBoxCallState;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btn_answer;
         private System.Windows.Forms.Button but_outbound;
         private System.Windows.Forms.Button btn_hangup;
         private System.Windows.Forms.Timer time_ring;

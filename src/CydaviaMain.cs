@@ -479,7 +479,7 @@ namespace VALSATEC
 
         }
         #region 电话操作
-        private void button1_Click(object sender, EventArgs e)
+        private void btn_answer_Click(object sender, EventArgs e)
         {
             
             try

@@ -54,7 +54,7 @@ namespace Tests
                 Process sipp = Call("13800001111");
                 WaitFor(() => Text(main, "textBoxCallState") == "来电...", main);
                 Assert.Equal("张三 (13800001111)", Text(main, "txt_call_phone"));
-                Click(main, "button1");
+                Click(main, "btn_answer");
                 WaitFor(() => Text(main, "textBoxCallState") == "通话中...", main);
                 Assert.Equal(0, Ended(sipp, main));
                 WaitFor(() => Text(main, "textBoxCallState") == "空闲", main);
