@@ -64,9 +64,9 @@ namespace VALSATEC
             notifyIcon1.Visible = true;
             // Wired to MouseClick, so a single left click toggles the window rather than a double
             // click.
-            notifyIcon1.MouseClick += NotifyIconDoubleClick;
+            notifyIcon1.MouseClick += NotifyIconClick;
             //menu
-            this.contextMenu.MenuItems.Add(0, new MenuItem("显示/隐藏", new EventHandler(NotifyIconDoubleClick)));
+            this.contextMenu.MenuItems.Add(0, new MenuItem("显示/隐藏", new EventHandler(NotifyIconClick)));
             this.contextMenu.MenuItems.Add(1, new MenuItem("设备检查", new EventHandler(notifyIcon1_Check_Device)));
             this.contextMenu.MenuItems.Add(2, new MenuItem("通话记录", new EventHandler(notifyIcon1_call_logs)));
             this.contextMenu.MenuItems.Add(3, new MenuItem("退出", new EventHandler(this.notifyIcon1_Close_Click)));
@@ -345,11 +345,11 @@ namespace VALSATEC
 
 
         /// <summary>
-        /// 状态栏鼠标双击-显示最退
+        /// 状态栏图标单击-显示/隐藏窗口
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void NotifyIconDoubleClick(Object sender, EventArgs e)
+        private void NotifyIconClick(Object sender, EventArgs e)
         {
             // A right click only opens the tray menu.
             MouseEventArgs mouse = e as MouseEventArgs;
