@@ -405,15 +405,15 @@ namespace VALSATEC
         //设备检查
         private void notifyIcon1_Check_Device(object sender, EventArgs e)
         {
-            string Path1 = Application.StartupPath;
-            Directory.CreateDirectory(Path1);
+            string startupPath = Application.StartupPath;
+            Directory.CreateDirectory(startupPath);
 
-            Process p1 = new Process();
+            Process audioTool = new Process();
             // Resolved under the program's startup directory; Directory.CreateDirectory does
             // nothing when that directory already exists.
-            p1.StartInfo.FileName = Path1 + "/tools/AudioTool.exe";
-            p1.Start();
-            p1.Dispose();
+            audioTool.StartInfo.FileName = startupPath + "/tools/AudioTool.exe";
+            audioTool.Start();
+            audioTool.Dispose();
         }
 
         /// <summary>
